@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -34,6 +35,20 @@ public class SpoofMyWiFiTests
 		Assert.Equal(NetworkInterface.GetAllNetworkInterfaces().Select(n => n.Name), adapters.Items.Cast<string>().Select(s => s.Split(' ')[0]));
 		Assert.Contains(mainForm.Controls.OfType<Label>(), l => l.Text.Contains(InternetConnection.ConnectionState.ToString()));
 		mainForm.Close();
+	}
+
+	[Fact]
+	public void StartThatFailsReportsItsErrorAndExitCode()
+	{
+		ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(globals).Assembly.Location + "\"") { UseShellExecute = false, RedirectStandardError = true };
+		start.EnvironmentVariables.Remove("DISPLAY");
+		using (Process run = Process.Start(start))
+		{
+			string error = run.StandardError.ReadToEnd();
+			run.WaitForExit();
+			Assert.NotEqual(0, run.ExitCode);
+			Assert.Contains("DISPLAY", error);
+		}
 	}
 
 	[Fact]

@@ -16,20 +16,22 @@ namespace SpoofMyWiFi
         public static Bitmap frmBackground(int width, int height)
         {
             Bitmap bm = new Bitmap(width, height);
-            System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bm);
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bm))
+            {
+                Drawing2D.ColorBlend cblend;
+                cblend = new Drawing2D.ColorBlend(3);
+                cblend.Colors = new Color[] { System.Drawing.ColorTranslator.FromHtml("#b7b7b7"), System.Drawing.ColorTranslator.FromHtml("#dcdcdc"), System.Drawing.ColorTranslator.FromHtml("#b7b7b7") };
+                // There must be one position per colour, from 0 to 1. A count mismatch throws when the
+                // blend is assigned.
+                cblend.Positions = new float[] { 0, 0.5f, 1f };
 
-            Drawing2D.ColorBlend cblend;
-            cblend = new Drawing2D.ColorBlend(3);
-            cblend.Colors = new Color[] { System.Drawing.ColorTranslator.FromHtml("#b7b7b7"), System.Drawing.ColorTranslator.FromHtml("#dcdcdc"), System.Drawing.ColorTranslator.FromHtml("#b7b7b7") };
-            // There must be one position per colour, from 0 to 1. A count mismatch throws when the
-            // blend is assigned.
-            cblend.Positions = new float[] { 0, 0.5f, 1f };
-
-            // The two Gray colours are placeholders. InterpolationColors overrides them.
-            Drawing2D.LinearGradientBrush Hbrushn = new Drawing2D.LinearGradientBrush(new Rectangle(0, 0, width, height), Color.Gray, Color.Gray, Drawing2D.LinearGradientMode.Horizontal);
-            Hbrushn.InterpolationColors = cblend;
-            g.FillRectangle(Hbrushn, new Rectangle(0, 0, width, height));
-            g.Dispose();
+                // The two Gray colours are placeholders. InterpolationColors overrides them.
+                using (Drawing2D.LinearGradientBrush Hbrushn = new Drawing2D.LinearGradientBrush(new Rectangle(0, 0, width, height), Color.Gray, Color.Gray, Drawing2D.LinearGradientMode.Horizontal))
+                {
+                    Hbrushn.InterpolationColors = cblend;
+                    g.FillRectangle(Hbrushn, new Rectangle(0, 0, width, height));
+                }
+            }
 
 
             return bm;
@@ -40,24 +42,27 @@ namespace SpoofMyWiFi
             // The caption strip is always 24 pixels high. The two lines below fill its last two
             // rows, 22 and 23.
             Bitmap bm = new Bitmap(width, 24);
-            System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bm);
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bm))
+            {
+                Drawing2D.ColorBlend cblend;
+                cblend = new Drawing2D.ColorBlend(3);
+                cblend.Colors = new Color[] { System.Drawing.ColorTranslator.FromHtml("#525252"), System.Drawing.ColorTranslator.FromHtml("#9e9e9e"), System.Drawing.ColorTranslator.FromHtml("#525252") };
+                cblend.Positions = new float[] { 0, 0.5f, 1f };
 
-            Drawing2D.ColorBlend cblend;
-            cblend = new Drawing2D.ColorBlend(3);
-            cblend.Colors = new Color[] { System.Drawing.ColorTranslator.FromHtml("#525252"), System.Drawing.ColorTranslator.FromHtml("#9e9e9e"), System.Drawing.ColorTranslator.FromHtml("#525252") };
-            cblend.Positions = new float[] { 0, 0.5f, 1f };
+                using (Drawing2D.LinearGradientBrush Hbrushn = new Drawing2D.LinearGradientBrush(new Rectangle(0, 0, width, 24), Color.Gray, Color.Gray, Drawing2D.LinearGradientMode.Horizontal))
+                {
+                    Hbrushn.InterpolationColors = cblend;
+                    g.FillRectangle(Hbrushn, new Rectangle(0, 0, width, 24));
+                }
 
-            Drawing2D.LinearGradientBrush Hbrushn = new Drawing2D.LinearGradientBrush(new Rectangle(0, 0, width, 24), Color.Gray, Color.Gray, Drawing2D.LinearGradientMode.Horizontal);
-            Hbrushn.InterpolationColors = cblend;
-            g.FillRectangle(Hbrushn, new Rectangle(0, 0, width, 24));
+                using (Pen line = new Pen(System.Drawing.ColorTranslator.FromHtml("#6d6d6d")))
+                    g.DrawLine(line, new Point(0, 22), new Point(width, 22));
+                using (Pen line = new Pen(System.Drawing.ColorTranslator.FromHtml("#c9c9c9")))
+                    g.DrawLine(line, new Point(0, 23), new Point(width, 23));
 
-            g.DrawLine(new Pen(System.Drawing.ColorTranslator.FromHtml("#6d6d6d")), new Point(0, 22), new Point(width, 22));
-            g.DrawLine(new Pen(System.Drawing.ColorTranslator.FromHtml("#c9c9c9")), new Point(0, 23), new Point(width, 23));
-
-            // The "cap" image is drawn last at the top-left, on top of the gradient.
-            g.DrawImage(globals.Resources.GetImage("cap"), new Point(0, 0));
-
-            g.Dispose();
+                // The "cap" image is drawn last at the top-left, on top of the gradient.
+                g.DrawImage(globals.Resources.GetImage("cap"), new Point(0, 0));
+            }
 
             return bm;
         }

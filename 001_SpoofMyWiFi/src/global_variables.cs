@@ -76,9 +76,9 @@ namespace SpoofMyWiFi
 			    }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-
+                throw;
             }
         }
 		/// <summary>
