@@ -8,36 +8,32 @@ namespace SpoofMyWiFi
 		{
 			
 			get {
-					InternetConnection.InternetConnectionState displayAdapterRs = new InternetConnection.InternetConnectionState();
-					long flags = 0L;
-                int rawFlags;
+					int flags;
 					// The flags are tested in this order, so LAN wins when several bits are set
 					// together.
-					if (InternetConnection.InternetGetConnectedState(out rawFlags, 0)==true)
+					if (InternetConnection.InternetGetConnectedState(out flags, 0))
 					{
- flags = rawFlags;
-
-							if ((flags & 2L) != 0L)
+						if ((flags & (int)InternetConnection.InternetConnectionState.LAN) != 0)
 						{
 							return InternetConnection.InternetConnectionState.LAN;
 						}
-						if ((flags & 1L) != 0L)
+						if ((flags & (int)InternetConnection.InternetConnectionState.MODEM) != 0)
 						{
 							return InternetConnection.InternetConnectionState.MODEM;
 						}
-						if ((flags & 64L) != 0L)
+						if ((flags & (int)InternetConnection.InternetConnectionState.CONFIGURED) != 0)
 						{
 							return InternetConnection.InternetConnectionState.CONFIGURED;
 						}
-						if ((flags & 4L) != 0L)
+						if ((flags & (int)InternetConnection.InternetConnectionState.PROXY) != 0)
 						{
 							return InternetConnection.InternetConnectionState.PROXY;
 						}
-						if ((flags & 16L) != 0L)
+						if ((flags & (int)InternetConnection.InternetConnectionState.RAS) != 0)
 						{
 							return InternetConnection.InternetConnectionState.RAS;
 						}
-						if ((flags & 32L) != 0L)
+						if ((flags & (int)InternetConnection.InternetConnectionState.OFFLINE) != 0)
 						{
 							return InternetConnection.InternetConnectionState.OFFLINE;
 						}
@@ -48,7 +44,7 @@ namespace SpoofMyWiFi
 					}
 					// When the call succeeds but no tested bit is set, the result is 0. That value
 					// is not a named state, so HasConnection treats it as connected.
-					return displayAdapterRs;
+					return default(InternetConnection.InternetConnectionState);
 				}
 		}
 
@@ -58,7 +54,7 @@ namespace SpoofMyWiFi
 			get {
 				// Each read of ConnectionState makes a fresh native call, so the two checks can
 				// see different states.
-				if ((InternetConnection.ConnectionState == InternetConnection.InternetConnectionState.DISCONNECTED ? true : InternetConnection.ConnectionState == InternetConnection.InternetConnectionState.OFFLINE))
+				if (InternetConnection.ConnectionState == InternetConnection.InternetConnectionState.DISCONNECTED || InternetConnection.ConnectionState == InternetConnection.InternetConnectionState.OFFLINE)
 				{
 					return false;
 				}
