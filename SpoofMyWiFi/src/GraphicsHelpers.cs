@@ -74,29 +74,28 @@ namespace SpoofMyWiFi
         /// </summary>
         public static object adjustforDPI(ref Form frm, int x = 0, int y = 0)
         {
-            object argObject = null;
             foreach (Control ctrl in frm.Controls)
             {
                 ctrl.Size = new System.Drawing.Size(
-                    checked((int)Math.Round((double)(ctrl.Size.Width * xcore.CoreHost.scaleX))),
-                    checked((int)Math.Round((double)(ctrl.Size.Height * xcore.CoreHost.scaleY))));
+                    checked((int)Math.Round(ctrl.Size.Width * xcore.CoreHost.scaleX)),
+                    checked((int)Math.Round(ctrl.Size.Height * xcore.CoreHost.scaleY)));
                 ctrl.Location = new System.Drawing.Point(
-                    checked((int)Math.Round((double)(ctrl.Left * xcore.CoreHost.scaleX))),
-                    checked((int)Math.Round((double)(ctrl.Top * xcore.CoreHost.scaleY))));
+                    checked((int)Math.Round(ctrl.Left * xcore.CoreHost.scaleX)),
+                    checked((int)Math.Round(ctrl.Top * xcore.CoreHost.scaleY)));
             }
             // When x is 0 the form's current size is scaled and y is ignored. Otherwise x and y
             // are taken as the unscaled size.
-            if (x == 0 == true)
+            if (x == 0)
             {
-                frm.Width = checked((int)Math.Round((double)(frm.Width * xcore.CoreHost.scaleX)));
-                frm.Height = checked((int)Math.Round((double)(frm.Height * xcore.CoreHost.scaleY)));
+                frm.Width = checked((int)Math.Round(frm.Width * xcore.CoreHost.scaleX));
+                frm.Height = checked((int)Math.Round(frm.Height * xcore.CoreHost.scaleY));
             }
             else
             {
-                frm.Width = checked((int)Math.Round((double)(x * xcore.CoreHost.scaleX)));
-                frm.Height = checked((int)Math.Round((double)(y * xcore.CoreHost.scaleY)));
+                frm.Width = checked((int)Math.Round(x * xcore.CoreHost.scaleX));
+                frm.Height = checked((int)Math.Round(y * xcore.CoreHost.scaleY));
             }
-            return argObject;
+            return null;
         }
 
     }
