@@ -19,7 +19,7 @@ namespace CALLENEX
                     {
                         // The method's return value is not checked, so true means the request was
                         // sent, not that it succeeded.
-                        object result = mo.InvokeMethod("Disable", null);
+                        mo.InvokeMethod("Disable", null);
                         return true;
                     }
                 }
@@ -42,7 +42,7 @@ namespace CALLENEX
                 {
                     if (mo["Name"].ToString().Equals(adapterName))
                     {
-                        object result = mo.InvokeMethod("Enable", null);
+                        mo.InvokeMethod("Enable", null);
                         return true;
                     }
                 }

@@ -33,53 +33,44 @@ namespace SpoofMyWiFi
 		[STAThread]
 		public static void Main(string[] Args)
 		{
-            try
-            {
-                Application.EnableVisualStyles();
-                Application.SetCompatibleTextRenderingDefault(false);
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
 
-                uiexp.UnhandledExceptionManager.AddHandler();
+			uiexp.UnhandledExceptionManager.AddHandler();
 
-			    // Screen scale factors are read before any form exists, because adjustforDPI
-			    // multiplies every size by scaleX and scaleY.
-			    xcore.CoreHost.getScales(ref xcore.CoreHost.scaleX, ref xcore.CoreHost.scaleY)
-			    ;
-			    startup_args = Args;
-			    xcore.CoreHost.myAPI = new local.ExtendedAppAPI();
+			// Screen scale factors are read before any form exists, because adjustforDPI
+			// multiplies every size by scaleX and scaleY.
+			xcore.CoreHost.getScales(ref xcore.CoreHost.scaleX, ref xcore.CoreHost.scaleY)
+			;
+			startup_args = Args;
+			xcore.CoreHost.myAPI = new local.ExtendedAppAPI();
 
-			    // All host events are subscribed before setupApp runs, so registration or expiry
-			    // raised during setup still reaches these handlers.
-			    xcore.CoreHost.AppContext.OnStartMainApp += startMainApp;
+			// All host events are subscribed before setupApp runs, so registration or expiry
+			// raised during setup still reaches these handlers.
+			xcore.CoreHost.AppContext.OnStartMainApp += startMainApp;
 
-			    xcore.CoreHost.AppContext.OnAppRegistered += local.programRegister;
-			    xcore.CoreHost.AppContext.OnInputOldKey += local.oldKey;
-			    xcore.CoreHost.AppContext.OnAppRegisteredEXP += local.programRegister_EXPIRED;
+			xcore.CoreHost.AppContext.OnAppRegistered += local.programRegister;
+			xcore.CoreHost.AppContext.OnInputOldKey += local.oldKey;
+			xcore.CoreHost.AppContext.OnAppRegisteredEXP += local.programRegister_EXPIRED;
 
-			    Form mainForm = new frmMain();
-			    // setupApp may replace mainForm through the ref. A false result ends the process
-			    // before the message loop starts.
-			    if (!xcore.CoreHost.setupApp(Args, ref mainForm))
-			    {
-				    ProjectData.EndApp();
-			    }
-			    try
-			    {
-				    // The loop runs on the host's context rather than on a form, so the host
-				    // decides which window is current and when the app exits.
-				    Application.Run(xcore.CoreHost.AppContext);
-			    }
-			    catch (NullReferenceException ex)
-			    {
-				    ProjectData.SetProjectError(ex);
-				    NullReferenceException ex1 = ex;
-				    ProjectData.ClearProjectError();
-			    }
-
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+			Form mainForm = new frmMain();
+			// setupApp may replace mainForm through the ref. A false result ends the process
+			// before the message loop starts.
+			if (!xcore.CoreHost.setupApp(Args, ref mainForm))
+			{
+				ProjectData.EndApp();
+			}
+			try
+			{
+				// The loop runs on the host's context rather than on a form, so the host
+				// decides which window is current and when the app exits.
+				Application.Run(xcore.CoreHost.AppContext);
+			}
+			catch (NullReferenceException ex)
+			{
+				ProjectData.SetProjectError(ex);
+				ProjectData.ClearProjectError();
+			}
         }
 		/// <summary>
 		/// The local hook can claim startup by returning true. Otherwise a fresh frmMain replaces
